@@ -1,0 +1,36 @@
+using FairyGUI;
+using Newtonsoft.Json.Linq;
+
+using UnityEngine;
+using UnityEngine.Networking;
+using System.Timers;
+using Newtonsoft.Json;
+using UnityEngine.SceneManagement;
+
+namespace UIDoggame
+{
+    /// <summary>
+    /// Button holding a single image.
+    /// </summary>
+    public class UI_BtnSelectSeed : GButton
+    {
+        public Controller m_button;
+        public GImage m_n0;
+        public const string URL = "ui://nttwkbgrx3wfd3lr";
+
+        public static UI_BtnSelectSeed CreateInstance()
+        {
+            return (UI_BtnSelectSeed)UIPackage.CreateObject("UIDoggame", "BtnSelectSeed");
+        }
+
+        /// <summary>
+        /// The indexes must match the package layout order, or these casts fail.
+        /// </summary>
+        public override void ConstructFromXML(FairyGUI.Utils.XML xml)
+        {
+            base.ConstructFromXML(xml);
+            m_button = GetControllerAt(0);
+            m_n0 = (GImage)GetChildAt(0);
+        }
+    }
+}
