@@ -821,7 +821,8 @@ namespace UIDoggame
                 Prefs.friendEveryDayTimes = AppConfig.friendEveryDayTimes;
             }
 
-            m_c1.selectedIndex = 0;
+            // 新的一天显示每日登录面板
+            m_c1.selectedIndex = aNewDay() ? 2 : 0;
             AppConfig.rabbitTime = System.Int64.Parse(Prefs.rabbitTime);
             AppConfig.onlineTime = System.Int64.Parse(Prefs.onlineTime);
             AppConfig.gamedata.plant.time = (int)(System.Int64.Parse(Prefs.plantPickedUpTime) - AppConfig.unixtime);

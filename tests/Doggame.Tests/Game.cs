@@ -1,0 +1,111 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using Device;
+using FairyGUI;
+using GameServer;
+using UIDoggame;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Doggame.Tests
+{
+    // One game: the game server in-process, and the phone running the game on its own data folder.
+    public sealed class Game : IDisposable
+    {
+        public readonly GameServer.GameServer server;
+        public Phone phone;
+        private readonly string data = Path.Combine(Path.GetTempPath(), "doggame-" + Guid.NewGuid().ToString("N"));
+
+        public Game(bool withdrawOpen = true)
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            server = new GameServer.GameServer(port, withdrawOpen);
+        }
+
+        public UI_UIMain main { get { return UI_UIMain._inst; } }
+
+        public Account account { get { return server.Accounts.Single(); } }
+
+        public Game Start()
+        {
+            phone = new Phone(server.BaseUrl, data);
+            phone.Start();
+            phone.Run(3);
+            return this;
+        }
+
+        public void Restart()
+        {
+            phone.Quit();
+            Start();
+        }
+
+        // A first start whose guide the player has already been through.
+        public Game StartPastGuide()
+        {
+            Start();
+            Prefs.newPlayerGuideShowed = true;
+            main.BackToMain();
+            main.m_c2.selectedIndex = 1;
+            return this;
+        }
+
+        public void Tap(string path, float seconds = 1)
+        {
+            Assert.True(phone.Tap(path), "tap " + path);
+            phone.Run(seconds);
+        }
+
+        // Runs the loop until this much real time has passed, for UI_UIMain's one-second tick.
+        public void Wait(double realSeconds)
+        {
+            Stopwatch clock = Stopwatch.StartNew();
+            while (clock.Elapsed.TotalSeconds < realSeconds)
+                phone.Run(0.1f);
+        }
+
+        // The newest notice on screen.
+        public string Notice()
+        {
+            return GRoot.inst.GetChildren().OfType<UI_noticePopComp>().LastOrDefault()?.m_n24.text;
+        }
+
+        public T Popup<T>() where T : GObject
+        {
+            return GRoot.inst.GetChildren().OfType<T>().LastOrDefault();
+        }
+
+        public int Logged(string line)
+        {
+            return phone.log.Count(l => l.Contains(line));
+        }
+
+        public string Text(string path)
+        {
+            return ((GTextField)Find(path)).text;
+        }
+
+        public GObject Find(string path)
+        {
+            GObject obj = main;
+            foreach (string name in path.Split('.'))
+                obj = ((GComponent)obj).GetChild(name);
+            return obj;
+        }
+
+        public void Dispose()
+        {
+            phone?.Quit();
+            server.Dispose();
+            Directory.Delete(data, true);
+        }
+    }
+}
