@@ -298,7 +298,7 @@ namespace UIDoggame
                    {
                        UI_noticePopComp.CreateInstance().showContent(string.Format("获得{0}金币！", AppConfig.onlineRewardCoinPerHour));
                        soundController.instance.PlayingSound("getcoin");
-                       AppConfig.onlineTime = (AppConfig.unixtime + 3600);
+                       AppConfig.onlineTime = AppConfig.unixtime;
                        Prefs.onlineTime = AppConfig.onlineTime.ToString();
                        _inst.m_n42.grayed = true;
                        _inst.m_n42.enabled = false;
@@ -315,7 +315,7 @@ namespace UIDoggame
                       {
                           UI_noticePopComp.CreateInstance().showContent(string.Format("获得{0}金币！", AppConfig.onlineRewardCoinPerHour * 2));
                           soundController.instance.PlayingSound("getcoin");
-                          AppConfig.onlineTime = (AppConfig.unixtime + 3600);
+                          AppConfig.onlineTime = AppConfig.unixtime;
                           Prefs.onlineTime = AppConfig.onlineTime.ToString();
                           _inst.m_n42.grayed = true;
                           _inst.m_n42.enabled = false;

@@ -169,15 +169,14 @@ namespace UIDoggame
 				{
 					uI_fanfancardComp2.touchable = true;
 				});
-				// The coin is assigned from the next server entry before the face-down check.
-				// Tapping an already open card therefore overwrites its value without advancing
-				// cardOpened.
-				uI_fanfancardComp2.setCoin(this.mcardinfoList.content[this.cardOpened].coin);
 				if (uI_fanfancardComp2.m_c2.selectedIndex != 1)
 				{
 					if (uI_fanfancardComp2.m_c1.selectedIndex != 0)
 					{
 						soundController.instance.PlayingSound("Tap");
+						// Only a card being turned takes the next server entry; an open card keeps
+						// its value.
+						uI_fanfancardComp2.setCoin(this.mcardinfoList.content[this.cardOpened].coin);
 						uI_fanfancardComp2.m_c1.selectedIndex = 0;
 						this.cardOpened++;
 						this.m_n96.text = string.Format("能翻{0}次", 6 - this.cardOpened);

@@ -105,8 +105,9 @@ namespace UIDoggame
 		{
 			UI_UIMain._inst.AddCoin(30, () => {
 				m_btnClose.onClick.Call();
-				// Sets the next allowed play one hour (3600 seconds) after the current time.
-				AppConfig.rabbitTime = AppConfig.unixtime + 60 * 60;
+				// Stores the claim time; the main screen's tick unlocks the button an hour (3600
+				// seconds) later.
+				AppConfig.rabbitTime = AppConfig.unixtime;
 				Prefs.rabbitTime = AppConfig.rabbitTime.ToString();
                 soundController.instance.PlayingSound("getcoin");
                 UI_noticePopComp.CreateInstance().showContent("恭喜获得30金币！");
@@ -125,7 +126,7 @@ namespace UIDoggame
             adController.instance.request_video(()=> {
                 UI_UIMain._inst.AddCoin(60, () => {
                     m_btnClose.onClick.Call();
-                    AppConfig.rabbitTime = AppConfig.unixtime + 60 * 60;
+                    AppConfig.rabbitTime = AppConfig.unixtime;
                     Prefs.rabbitTime = AppConfig.rabbitTime.ToString();
 
                     soundController.instance.PlayingSound("getcoin");

@@ -58,6 +58,13 @@ namespace Doggame.Tests
             return this;
         }
 
+        // Plants the left (low-grade) or right (high-grade) seed from the seed panel.
+        public void Plant(string side = "n72")
+        {
+            Tap("UIMain.n36");
+            Tap("UIMain.n1.n72." + side + ".n75", 1.5f);
+        }
+
         public void Tap(string path, float seconds = 1)
         {
             Assert.True(phone.Tap(path), "tap " + path);
