@@ -39,12 +39,14 @@ namespace UIDoggame
             this.m_n21.m_n28.onClick.Add(() => 
             {
                 soundController.instance.PlayingSound("Tap");
+                adController.instance.remove_xinxiliu();
                 adController.instance.request_video(ClickTwo);
             });
             this.m_n21.m_n22.onClick.Add(() => 
             {
                 soundController.instance.PlayingSound("Tap");
                 ClickOne();
+                adController.instance.remove_xinxiliu();
             });
             this.m_n21.m_n26.onClick.Add(() => 
             {

@@ -11,7 +11,7 @@ namespace DG.Tweening
     {
         internal bool killed;
 
-        public void Kill(bool complete = false)
+        public void Kill()
         {
             killed = true;
         }

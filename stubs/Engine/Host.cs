@@ -66,8 +66,6 @@ namespace UnityEngine
                 Thread.Sleep(1);
         }
 
-        public static int pendingRequests { get { return Volatile.Read(ref requestsInFlight); } }
-
         // Destroys every object, as when the app's process ends.
         public static void Unload()
         {

@@ -1,6 +1,5 @@
 // Stand-in for UnityEngine's audio, camera, texture and Android bridge classes: a plain replacement
 // for the Unity engine and the phone, which can't be had here. Sounds are printed, not heard.
-using System;
 using System.Linq;
 
 namespace UnityEngine
@@ -59,11 +58,11 @@ namespace UnityEngine
     }
 
     // A Java object on the phone; calls go to the host's stand-in for the Android activity.
-    public class AndroidJavaObject : IDisposable
+    public class AndroidJavaObject
     {
         protected readonly string className;
 
-        public AndroidJavaObject(string className, params object[] args)
+        public AndroidJavaObject(string className)
         {
             this.className = className;
         }
@@ -71,10 +70,6 @@ namespace UnityEngine
         public void Call(string methodName, params object[] args)
         {
             Host.activity?.Invoke(methodName, args);
-        }
-
-        public void Dispose()
-        {
         }
     }
 

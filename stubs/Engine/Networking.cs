@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine.Networking
 {
-    public class UnityWebRequest : IDisposable
+    public class UnityWebRequest
     {
         public enum Result
         {
@@ -39,8 +39,6 @@ namespace UnityEngine.Networking
 
         public string error { get; private set; }
 
-        public long responseCode { get; private set; }
-
         public void SetRequestHeader(string name, string value)
         {
             headers[name] = value;
@@ -48,7 +46,7 @@ namespace UnityEngine.Networking
 
         public UnityWebRequestAsyncOperation SendWebRequest()
         {
-            UnityWebRequestAsyncOperation operation = new UnityWebRequestAsyncOperation { webRequest = this };
+            UnityWebRequestAsyncOperation operation = new UnityWebRequestAsyncOperation();
             HttpRequestMessage message = new HttpRequestMessage(new HttpMethod(method), url);
             if (uploadHandler != null)
             {
@@ -61,16 +59,14 @@ namespace UnityEngine.Networking
             {
                 Result outcome;
                 string failure = null;
-                long code = 0;
                 byte[] body = null;
                 try
                 {
                     using HttpResponseMessage response = await client.SendAsync(message);
-                    code = (long)response.StatusCode;
                     body = await response.Content.ReadAsByteArrayAsync();
                     outcome = response.IsSuccessStatusCode ? Result.Success : Result.ProtocolError;
                     if (outcome != Result.Success)
-                        failure = "HTTP/1.1 " + code + " " + response.ReasonPhrase;
+                        failure = "HTTP/1.1 " + (int)response.StatusCode + " " + response.ReasonPhrase;
                 }
                 catch (Exception e)
                 {
@@ -81,22 +77,16 @@ namespace UnityEngine.Networking
                 {
                     result = outcome;
                     error = failure;
-                    responseCode = code;
                     downloadHandler?.Receive(body ?? Array.Empty<byte>());
                     operation.Complete();
                 });
             });
             return operation;
         }
-
-        public void Dispose()
-        {
-        }
     }
 
     public class UnityWebRequestAsyncOperation : AsyncOperation
     {
-        public UnityWebRequest webRequest { get; internal set; }
     }
 
     public class UploadHandler
@@ -114,7 +104,7 @@ namespace UnityEngine.Networking
 
     public class DownloadHandler
     {
-        public byte[] data { get; private set; }
+        private byte[] data;
 
         public string text { get { return data == null ? null : Encoding.UTF8.GetString(data); } }
 
@@ -131,7 +121,7 @@ namespace UnityEngine.Networking
     // Reads the picture's size from its PNG header.
     public class DownloadHandlerTexture : DownloadHandler
     {
-        public Texture2D texture { get; private set; }
+        private Texture2D texture;
 
         internal override void Receive(byte[] body)
         {

@@ -135,11 +135,6 @@ namespace UnityEngine
                 Host.coroutines.Add(coroutine);
             return coroutine;
         }
-
-        public void SendMessage(string methodName, object value = null)
-        {
-            gameObject.SendMessage(methodName, value);
-        }
     }
 
     public class YieldInstruction

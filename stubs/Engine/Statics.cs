@@ -47,27 +47,23 @@ namespace UnityEngine
         }
     }
 
-    // The loop clock: deltaTime and time move only with the frames; realtimeSinceStartup is real time.
+    // The loop clock: deltaTime moves only with the frames; realtimeSinceStartup is real time.
     public static class Time
     {
         private static readonly Stopwatch sinceStartup = Stopwatch.StartNew();
 
         public static float deltaTime { get; private set; }
 
-        public static float time { get; private set; }
-
         public static float realtimeSinceStartup { get { return (float)sinceStartup.Elapsed.TotalSeconds; } }
 
         internal static void Reset()
         {
             deltaTime = 0;
-            time = 0;
         }
 
         internal static void Advance(float seconds)
         {
             deltaTime = seconds;
-            time += seconds;
         }
     }
 
@@ -187,9 +183,6 @@ namespace UnityEngine
 
     public struct Vector3
     {
-        public float x;
-        public float y;
-        public float z;
     }
 
     public struct Quaternion

@@ -102,7 +102,6 @@ namespace FairyGUI
         {
             public float interval;
             public int repeat;
-            public object param;
             public float elapsed;
         }
 
@@ -118,12 +117,7 @@ namespace FairyGUI
 
         public void Add(float interval, int repeat, TimerCallback callback)
         {
-            Add(interval, repeat, callback, null);
-        }
-
-        public void Add(float interval, int repeat, TimerCallback callback, object callbackParam)
-        {
-            entries[callback] = new Entry { interval = interval, repeat = repeat, param = callbackParam };
+            entries[callback] = new Entry { interval = interval, repeat = repeat };
         }
 
         public void Remove(TimerCallback callback)
@@ -146,7 +140,7 @@ namespace FairyGUI
                     entries.Remove(pair.Key);
                 try
                 {
-                    pair.Key(entry.param);
+                    pair.Key(null);
                 }
                 catch (Exception e)
                 {

@@ -121,8 +121,6 @@ namespace FairyGUI
     {
         public double value { get; set; }
 
-        public double max { get; set; } = 100;
-
         // Reaches the value at the end of the duration on the loop clock.
         public void TweenValue(double value, float duration)
         {

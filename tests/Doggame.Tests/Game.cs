@@ -71,12 +71,14 @@ namespace Doggame.Tests
             phone.Run(seconds);
         }
 
-        // Runs the loop until this much real time has passed, for UI_UIMain's one-second tick.
-        public void Wait(double realSeconds)
+        // Runs the loop until the condition holds (at most 5 s of real time), for what UI_UIMain's
+        // one-second tick on real time does.
+        public void WaitUntil(Func<bool> condition)
         {
             Stopwatch clock = Stopwatch.StartNew();
-            while (clock.Elapsed.TotalSeconds < realSeconds)
+            while (!condition() && clock.Elapsed.TotalSeconds < 5)
                 phone.Run(0.1f);
+            Assert.True(condition());
         }
 
         // The newest notice on screen.

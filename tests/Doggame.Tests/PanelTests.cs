@@ -30,16 +30,15 @@ namespace Doggame.Tests
         public void WhackAMoleHitPaysAndLocksTheButton()
         {
             using Game game = new Game().StartPastGuide();
-            game.Wait(1.2);
+            game.WaitUntil(() => game.main.m_n10.enabled);
             game.Tap("UIMain.n10", 2);
             game.Tap("UIMain.n1.n71.n71.n79.n81");
             Assert.Equal(1, game.main.m_n1.m_n71.m_c1.selectedIndex);
             game.Tap("UIMain.n1.n71.n90");
             Assert.Equal(30, game.account.coin);
             Assert.Equal(0, game.main.m_c1.selectedIndex);
-            game.Wait(1.2);
+            game.WaitUntil(() => game.main.m_n10.m_n2.text.StartsWith("59:5"));
             Assert.False(game.main.m_n10.enabled);
-            Assert.StartsWith("59:5", game.main.m_n10.m_n2.text);
         }
 
         [Fact]
@@ -47,7 +46,7 @@ namespace Doggame.Tests
         {
             using Game game = new Game().StartPastGuide();
             Assert.False(game.main.m_n42.enabled);
-            game.Wait(1.2);
+            game.WaitUntil(() => game.main.m_n42.enabled);
             game.Tap("UIMain.n42");
             game.Tap("UIMain.n1.n10.n65", 2);
             Assert.Equal(AppConfig.onlineRewardCoinPerHour * 2, game.account.coin);

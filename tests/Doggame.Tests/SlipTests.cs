@@ -22,15 +22,13 @@ namespace Doggame.Tests
         public void AClaimLocksTheHourlyRewardForOneHour()
         {
             using Game game = new Game().StartPastGuide();
-            game.Wait(1.2);
+            game.WaitUntil(() => game.main.m_n42.enabled);
             game.Tap("UIMain.n42");
             game.Tap("UIMain.n1.n10.n7", 2);
-            game.Wait(1.2);
+            game.WaitUntil(() => game.main.m_n42.m_n3.text.StartsWith("59:5"));
             Assert.False(game.main.m_n42.enabled);
-            Assert.StartsWith("59:5", game.main.m_n42.m_n3.text);
             AppConfig.unixtime += 3600;
-            game.Wait(1.2);
-            Assert.True(game.main.m_n42.enabled);
+            game.WaitUntil(() => game.main.m_n42.enabled);
         }
     }
 }

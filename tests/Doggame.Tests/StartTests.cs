@@ -45,8 +45,7 @@ namespace Doggame.Tests
             Assert.Equal(type, AppConfig.gamedata.plant.type);
             Assert.Equal(System.Math.Abs(type) - 1, game.main.m_n30.m_c1.selectedIndex);
             Assert.InRange(AppConfig.gamedata.plant.time, 3590, 3600);
-            game.Wait(1.2);
-            Assert.StartsWith("00:59:", game.Text("n7.n30"));
+            game.WaitUntil(() => game.Text("n7.n30").StartsWith("00:59:"));
             Assert.Equal(1, game.Logged("[Native] request_intel"));
         }
 
