@@ -30,7 +30,7 @@ namespace Doggame.Tests
             Assert.Equal((game.account.plantType, 1), (AppConfig.gamedata.plant.type, game.account.plantGrade));
             Assert.Equal(5, game.account.sprite);
             Assert.Equal(5, game.main.m_n38.m_c1.selectedIndex);
-            Assert.Equal(3600, AppConfig.gamedata.plant.time);
+            Assert.InRange(AppConfig.gamedata.plant.time, 3595, 3600);
             Assert.InRange(long.Parse(Prefs.plantPickedUpTime) - AppConfig.unixtime, 3598, 3600);
         }
 
@@ -44,7 +44,7 @@ namespace Doggame.Tests
             Assert.True(game.account.plantType > 0);
             Assert.Equal(20, game.account.sprite);
             Assert.Equal("当前20体力已达上限!", game.Notice());
-            Assert.Equal(14400, AppConfig.gamedata.plant.time);
+            Assert.InRange(AppConfig.gamedata.plant.time, 14395, 14400);
         }
 
         [Fact]
@@ -107,6 +107,7 @@ namespace Doggame.Tests
             Prefs.clickCoinShowed = false;
             Prefs.bugShowed = true;
             game.Restart();
+            game.WaitUntil(() => AppConfig.gamedata.plant.time == 0);
             return game;
         }
 

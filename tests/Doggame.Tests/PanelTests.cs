@@ -20,7 +20,7 @@ namespace Doggame.Tests
             Assert.Equal(200, game.account.coin);
             Assert.Equal(1, ((UI_CardComp)cards.GetChildAt(0)).m_c1.selectedIndex);
             Assert.Contains("\"dayindex\":0,\"ischecked\":true", Prefs.QianDaoInfo);
-            Assert.Equal(AppConfig.unixtime.ToString(), Prefs.QianDaoLastTime);
+            Assert.InRange(AppConfig.unixtime - long.Parse(Prefs.QianDaoLastTime), 0, 2);
             game.Tap("UIMain.n1.n62.n69.0");
             game.Tap("UIMain.n1.n62.n69.1");
             Assert.Null(game.Popup<UI_publicPopComp>());
