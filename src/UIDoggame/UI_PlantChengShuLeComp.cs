@@ -3,7 +3,8 @@ using FairyGUI;
 namespace UIDoggame
 {
 	/// <summary>
-	/// Binding for "PlantChengShuLeComp": the "ripe" sign. No field is read; a tap on it harvests in the guide.
+	/// Binding for "PlantChengShuLeComp": the "ripe" sign. No field is read; a tap on it harvests
+	/// in the guide.
 	/// </summary>
 	public class UI_PlantChengShuLeComp : GComponent
 	{

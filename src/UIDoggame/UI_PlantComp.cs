@@ -3,7 +3,8 @@ using FairyGUI;
 namespace UIDoggame
 {
 	/// <summary>
-	/// Binding for "PlantComp": the "click to plant" sign. No field is read; a tap on it opens the seed panel.
+	/// Binding for "PlantComp": the "click to plant" sign. No field is read; a tap on it opens the
+	/// seed panel.
 	/// </summary>
 	public class UI_PlantComp : GComponent
 	{

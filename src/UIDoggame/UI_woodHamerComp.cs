@@ -3,7 +3,8 @@ using FairyGUI;
 namespace UIDoggame
 {
 	/// <summary>
-	/// Binding for "woodHamerComp": the whack-a-mole hammer. Its swing is transition 0, played by index.
+	/// Binding for "woodHamerComp": the whack-a-mole hammer. Its swing is transition 0, played by
+	/// index.
 	/// </summary>
 	public class UI_woodHamerComp : GComponent
 	{

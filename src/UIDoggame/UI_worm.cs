@@ -3,7 +3,8 @@ using FairyGUI;
 namespace UIDoggame
 {
 	/// <summary>
-	/// Binding for "worm": the pests on the plant. No field is read; the screens show and hide it whole.
+	/// Binding for "worm": the pests on the plant. No field is read; the screens show and hide it
+	/// whole.
 	/// </summary>
 	public class UI_worm : GComponent
 	{
