@@ -19,8 +19,8 @@ namespace FairyGUI
 
         public int numChildren { get { return children.Count; } }
 
-        // Builds the controllers, the children (with their gearDisplay) and the transitions that the
-        // package describes for this component.
+        // Builds the controllers (on their selected page), the children (with their gearDisplay) and
+        // the transitions that the package describes for this component.
         public virtual void ConstructFromXML(XML xml)
         {
             XElement e = xml.element;
@@ -28,7 +28,12 @@ namespace FairyGUI
             if (wh != null)
                 SetSize(wh[0], wh[1]);
             foreach (XElement c in e.Elements("controller"))
-                Controllers.Add(new Controller((string)c.Attribute("name"), (int)c.Attribute("pages")));
+            {
+                Controller controller = new Controller((string)c.Attribute("name"), (int)c.Attribute("pages"));
+                if (c.Attribute("selected") != null)
+                    controller.selectedIndex = (int)c.Attribute("selected");
+                Controllers.Add(controller);
+            }
             foreach (XElement c in e.Element("displayList")?.Elements() ?? Enumerable.Empty<XElement>())
             {
                 GObject child = UIPackage.CreateChild(c);

@@ -124,6 +124,20 @@ namespace Doggame.Tests
         }
 
         [Fact]
+        public void AfterAHarvestARestartShowsAnEmptyPlotThatGetsNoWorms()
+        {
+            using Game game = RipePlant();
+            game.Tap("UIMain.n30", 3);
+            game.Restart();
+            Assert.Equal(6, game.main.m_n30.m_c1.selectedIndex);
+            Prefs.bugShowed = false;
+            for (int i = 0; i < 200; i++)
+                game.main.BackToMain();
+            Assert.Equal(1, game.main.m_c2.selectedIndex);
+            Assert.True(game.main.m_n36.onStage);
+        }
+
+        [Fact]
         public void HarvestIsRefusedWhileWormsOrCountdown()
         {
             using Game game = RipePlant();
