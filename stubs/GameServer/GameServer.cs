@@ -16,12 +16,13 @@ namespace GameServer
         public int coin, sprite, kettle, contain, speed = 20;
         public long speedEnd;
         public int plantType, plantGrade;
-        public int plantTime;
+        public long plantEnd;
     }
 
     public class GameServer : IDisposable
     {
         const int NormalSpeed = 20, FastSpeed = 40, FastSeconds = 14400;
+        const int LowSeedSeconds = 3600, HighSeedSeconds = 14400;
 
         static readonly int[] CardValues = { 0, 5, 10, 20, 30, 50, 80, 100 };
         static readonly int[] CardTypes = { 500, 1000, 5000, 10000 };
@@ -40,12 +41,11 @@ namespace GameServer
         readonly HttpListener listener = new HttpListener();
         readonly object gate = new object();
         readonly bool withdrawOpen;
-        int registrations;
 
         public string BaseUrl { get; }
         public List<Account> Accounts { get; } = new List<Account>();
         public List<JObject> Reports { get; } = new List<JObject>();
-        public int Registrations { get { lock (gate) return registrations; } }
+        public int Registrations { get { lock (gate) return Accounts.Count; } }
 
         public GameServer(int port, bool withdrawOpen = true)
         {
@@ -117,7 +117,6 @@ namespace GameServer
                 {
                     var acc = new Account { passport = Guid.NewGuid().ToString("N") };
                     Accounts.Add(acc);
-                    registrations++;
                     return new JObject { ["passport"] = acc.passport };
                 }
                 case "apn/login":
@@ -144,8 +143,8 @@ namespace GameServer
                     {
                         ["plantproperty"] = new JArray
                         {
-                            new JObject { ["type"] = -1, ["name"] = "低级品质", ["time"] = 3600 },
-                            new JObject { ["type"] = 1, ["name"] = "高级品质", ["time"] = 14400 },
+                            new JObject { ["type"] = -1, ["name"] = "低级品质", ["time"] = LowSeedSeconds },
+                            new JObject { ["type"] = 1, ["name"] = "高级品质", ["time"] = HighSeedSeconds },
                         },
                         ["waterproperty"] = WaterRows(),
                     };
@@ -158,7 +157,7 @@ namespace GameServer
                         ["plant"] = Plant(a),
                         ["pool"] = Pool(a),
                         ["needtime"] = new JObject { ["everyhour"] = 3600, ["rabbit"] = 3600 },
-                        ["vip"] = new JObject { ["level"] = 0 },
+                        ["vip"] = new JObject(),
                     };
                 case "api/savecoin":
                 {
@@ -183,9 +182,15 @@ namespace GameServer
                     return Pool(a);
                 case "api/readpool": return Pool(a);
                 case "api/saveplant":
-                    a.plantType = (int)body["type"];
+                {
+                    int type = (int)body["type"];
+                    // A new seed grows for its quality's time; type 0 is no plant.
+                    if (type != a.plantType)
+                        a.plantEnd = type == 0 ? 0 : Now() + (type < 0 ? LowSeedSeconds : HighSeedSeconds);
+                    a.plantType = type;
                     a.plantGrade = (int)body["grade"];
                     return Plant(a);
+                }
                 case "api/user/playround": return new JObject { ["reword"] = Random.Shared.Next(1, 7) };
                 case "api/user/stealingvegetables": return Steal();
                 case "api/user/card": return Card();
@@ -211,7 +216,7 @@ namespace GameServer
         static int Change(JObject body, string field) => int.Parse((string)body[field] ?? "0");
 
         static JObject Plant(Account a) =>
-            new JObject { ["type"] = a.plantType, ["grade"] = a.plantGrade, ["time"] = a.plantTime };
+            new JObject { ["type"] = a.plantType, ["grade"] = a.plantGrade, ["time"] = Math.Max(0, a.plantEnd - Now()) };
 
         static JObject Pool(Account a)
         {
