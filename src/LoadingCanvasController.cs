@@ -5,6 +5,7 @@ using UnityEngine;
 public class LoadingCanvasController : MonoBehaviour
 {
     private GObject _modalWaitPane;
+    private Sequence _hideTimer;
     
     public static LoadingCanvasController instance;
 
@@ -39,9 +40,9 @@ public class LoadingCanvasController : MonoBehaviour
             GRoot.inst.AddChild(_modalWaitPane.asCom);
         }
         
-        // Each call schedules its own auto-hide after 3 seconds, so an earlier timer can hide a
-        // later overlay.
-        DOTween.Sequence().AppendInterval(3)
+        // Each call schedules its own auto-hide after 3 seconds and drops the earlier one's.
+        _hideTimer?.Kill();
+        _hideTimer = DOTween.Sequence().AppendInterval(3)
             .AppendCallback(() => { hideLoading(); }).Play();
 
     }
@@ -57,6 +58,7 @@ public class LoadingCanvasController : MonoBehaviour
 
     public void LockScreen()
     {
+        _hideTimer?.Kill();
         if(_modalWaitPane==null|| _modalWaitPane.isDisposed)
         {
             _modalWaitPane = UIPackage.CreateObjectFromURL("ui://nttwkbgrg7lad3ch");
@@ -65,10 +67,10 @@ public class LoadingCanvasController : MonoBehaviour
             _modalWaitPane.AddRelation(GRoot.inst, RelationType.Size);
             _modalWaitPane.sortingOrder = int.MaxValue;
             GRoot.inst.AddChild(_modalWaitPane.asCom);
-            
-            // State 1 of "c1" marks the locked look; unlike showLoading, no timer hides it.
-            _modalWaitPane.asCom.GetController("c1").selectedIndex = 1;
         }
+
+        // State 1 of "c1" marks the locked look; unlike showLoading, no timer hides it.
+        _modalWaitPane.asCom.GetController("c1").selectedIndex = 1;
     }
 
     public void UnlockScreen()

@@ -32,8 +32,8 @@ public class rateController : MonoBehaviour
         if (Application.platform == RuntimePlatform.Android)
         {
 
-            AndroidJavaClass jc=new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject jo=jc.GetStatic<AndroidJavaObject>("currentActivity");
+            using AndroidJavaClass jc=new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaObject jo=jc.GetStatic<AndroidJavaObject>("currentActivity");
             jo.Call("rateme");
         }
 

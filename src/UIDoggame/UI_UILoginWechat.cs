@@ -39,9 +39,9 @@ namespace UIDoggame
                 // login request.
                 if (Application.platform == RuntimePlatform.Android)
                 {
-                    var unityPlayerClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+                    using var unityPlayerClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 
-                    var unityActivity = unityPlayerClass.GetStatic<AndroidJavaObject>("currentActivity");
+                    using var unityActivity = unityPlayerClass.GetStatic<AndroidJavaObject>("currentActivity");
 
                     // The login runs on the native activity, so this method name must match a
                     // public method there; the loading indicator shown above stays up until

@@ -105,7 +105,7 @@ namespace UIDoggame
             UI_UILoading.CreateInstance().showLoading();
 
             TimersTime = new System.Timers.Timer();
-            TimersTime.Elapsed += new System.Timers.ElapsedEventHandler(TimedOneSecond);
+            TimersTime.Elapsed += (sender, e) => DOTween.Sequence().AppendCallback(() => TimedOneSecond(sender, e));
             TimersTime.Interval = 1000;
             TimersTime.Start();
 

@@ -161,7 +161,7 @@ namespace UIDoggame
 			this.m_n96.InitFriend();
 			// Sets the gift box to 5, the level at which its click handler responds.
 			this.m_n96.setTiLi(5);
-			this.m_n79.RemoveEventListeners();
+			this.m_n79.m_n26.RemoveEventListeners();
 			this.m_n79.m_n26.onClick.Add(delegate
 			{
 				soundController.instance.PlayingSound("Tap");

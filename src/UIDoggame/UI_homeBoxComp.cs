@@ -56,6 +56,7 @@ namespace UIDoggame
                 else
                 {
                     soundController.instance.PlayingSound("waitToReward");
+                    this.m_n11.enabled = false;
                     Dictionary<string, object> dictionary = new Dictionary<string, object>();
                     dictionary.Add("sessionkey", Prefs.sessionkey);
                     base.requestData("api/user/playround", JsonConvert.SerializeObject(dictionary), delegate (JObject obj) {

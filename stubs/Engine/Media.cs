@@ -58,7 +58,7 @@ namespace UnityEngine
     }
 
     // A Java object on the phone; calls go to the host's stand-in for the Android activity.
-    public class AndroidJavaObject
+    public class AndroidJavaObject : System.IDisposable
     {
         protected readonly string className;
 
@@ -70,6 +70,11 @@ namespace UnityEngine
         public void Call(string methodName, params object[] args)
         {
             Host.activity?.Invoke(methodName, args);
+        }
+
+        // Releases the Java reference; the stand-in holds none.
+        public void Dispose()
+        {
         }
     }
 

@@ -46,6 +46,9 @@ namespace Doggame.Tests
         {
             using Game game = new Game().StartPastGuide();
             Assert.False(game.main.m_n42.enabled);
+            long unixtime = AppConfig.unixtime;
+            System.Threading.Thread.Sleep(1500);
+            Assert.Equal(unixtime, AppConfig.unixtime);
             game.WaitUntil(() => game.main.m_n42.enabled);
             game.Tap("UIMain.n42");
             game.Tap("UIMain.n1.n10.n65", 2);

@@ -55,7 +55,12 @@ namespace Doggame.Tests
             using Game game = new Game().StartPastGuide();
             LoadingCanvasController.instance.showLoading();
             Assert.Contains(GRoot.inst.GetChildren(), c => c.name == "waitPane");
-            game.phone.Run(3.1f);
+            game.phone.Run(2);
+            LoadingCanvasController.instance.hideLoading();
+            LoadingCanvasController.instance.showLoading();
+            game.phone.Run(2);
+            Assert.Contains(GRoot.inst.GetChildren(), c => c.name == "waitPane");
+            game.phone.Run(1.1f);
             Assert.DoesNotContain(GRoot.inst.GetChildren(), c => c.name == "waitPane");
             LoadingCanvasController.instance.LockScreen();
             game.phone.Run(4);
@@ -63,6 +68,10 @@ namespace Doggame.Tests
             Assert.Equal(1, pane.GetController("c1").selectedIndex);
             LoadingCanvasController.instance.UnlockScreen();
             Assert.True(pane.isDisposed);
+            LoadingCanvasController.instance.showLoading();
+            LoadingCanvasController.instance.LockScreen();
+            game.phone.Run(4);
+            Assert.Equal(1, ((GComponent)GRoot.inst.GetChild("waitPane")).GetController("c1").selectedIndex);
         }
 
         [Fact]
