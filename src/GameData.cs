@@ -53,14 +53,14 @@ public class Player
 
 /// <summary>
 /// type 0 is no plant, negative a low-grade and positive a high-grade seed; time is the seconds
-/// left to harvest. Setting the grade raises planGradeChange.
+/// left to harvest. Setting the grade raises plantGradeChange.
 /// </summary>
 [Serializable]
 public class Plant
 {
     private int _grade;
 
-    public event Action planGradeChange;
+    public event Action plantGradeChange;
 
     public int type;
     public int time;
@@ -71,7 +71,7 @@ public class Plant
         set
         {
             _grade = value;
-            planGradeChange?.Invoke();
+            plantGradeChange?.Invoke();
         }
     }
 }

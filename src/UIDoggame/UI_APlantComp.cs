@@ -39,7 +39,7 @@ namespace UIDoggame
                     // Only a finished countdown (time 0) allows harvest; anything else shows a
                     // wait notice.
                     if(AppConfig.gamedata.plant.time==0){
-                        HavestPlant();
+                        HarvestPlant();
                     }
                     else{
                         UI_noticePopComp _noticePopComp = UI_noticePopComp.CreateInstance();
@@ -49,7 +49,7 @@ namespace UIDoggame
             });
         }
 
-        void HavestPlant()
+        void HarvestPlant()
         {
             // Blocks repeat clicks until the whole reward chain finishes, so rewards cannot be
             // claimed twice.

@@ -226,7 +226,7 @@ namespace UIDoggame
                 m_n1.m_n71.m_btnClose.onClick.Add(() =>
                 {
                     soundController.instance.PlayingSound("Tap");
-                    Timers.inst.Remove(m_n1.m_n71.TimedOneSecond);
+                    Timers.inst.Remove(m_n1.m_n71.PopRandomHole);
                     BackToMain();
                 });
             });
@@ -640,15 +640,15 @@ namespace UIDoggame
             AppConfig.gamedata.player.playerSpriteChange += Player_playerSpriteChange;
             AppConfig.gamedata.player.playerCoinChange += Friend_playerCoinChange;
             AppConfig.gamedata.plant = convertType<Plant>(obj.Value<object>("plant"));
-            AppConfig.gamedata.plant.planGradeChange += Plant_planGradeChange;
+            AppConfig.gamedata.plant.plantGradeChange += Plant_plantGradeChange;
             AppConfig.gamedata.pool = convertType<Pool>(obj.Value<object>("pool"));
-            AppConfig.gamedata.pool.poolKettleChange += Pool_poolKettleChangr;
+            AppConfig.gamedata.pool.poolKettleChange += Pool_poolKettleChange;
             AppConfig.gamedata.needtime = convertType<Needtime>(obj.Value<object>("needtime"));
             AppConfig.gamedata.vip = convertType<Vip>(obj.Value<object>("vip"));
             StartGame();
         }
 
-        private void Plant_planGradeChange()
+        private void Plant_plantGradeChange()
         {
             WaterProperty OneWaterProperty = getWaterProperty(AppConfig.gamedata.plant.type, AppConfig.gamedata.plant.grade);
             if (OneWaterProperty != null) {
@@ -664,7 +664,7 @@ namespace UIDoggame
             }
         }
 
-        public void Pool_poolKettleChangr()
+        public void Pool_poolKettleChange()
         {
             m_n14.m_n8.text = AppConfig.gamedata.pool.kettle.ToString();
         }
@@ -706,9 +706,9 @@ namespace UIDoggame
                 wechatController.instance.StartCoroutine(wechatController.instance.showPic(AppConfig.gamedata.wechat.headimgurl));
             }
 
-            Pool_poolKettleChangr();
+            Pool_poolKettleChange();
             Player_playerCoinChange();
-            Plant_planGradeChange();
+            Plant_plantGradeChange();
             Player_playerSpriteChange();
 
             Timers.inst.Add(90, 0, delegate(System.Object containTime)

@@ -121,9 +121,9 @@ namespace UIDoggame
                             soundController.instance.PlayingSound("getReward");
                             UI_publicPopComp comp2 = UI_publicPopComp.CreateInstance();
                             comp2.showGet(rewardtype, $"+{rewardnum}", delegate {
-                                this.requestSeverToCheckSprite(rewardtype, rewardnum, rewardString, rewardString2, comp2);
+                                this.requestServerToCheckSprite(rewardtype, rewardnum, rewardString, rewardString2, comp2);
                             }, delegate {
-                                this.requestSeverToCheckSprite(rewardtype, rewardnum * 2, rewardString, rewardString2, comp2);
+                                this.requestServerToCheckSprite(rewardtype, rewardnum * 2, rewardString, rewardString2, comp2);
                             });
                             comp2.m_c1.selectedIndex = 2;
                             this.m_n11.enabled = true;
@@ -135,7 +135,7 @@ namespace UIDoggame
             });
         }
 
-        private void requestSeverToCheckSprite(int rewardtype, int rewardnum, string rewardString, string rewardString2, UI_publicPopComp comp)
+        private void requestServerToCheckSprite(int rewardtype, int rewardnum, string rewardString, string rewardString2, UI_publicPopComp comp)
         {
             Dictionary<string, object> dictionary = new Dictionary<string, object>();
             dictionary.Add("sessionkey", Prefs.sessionkey);

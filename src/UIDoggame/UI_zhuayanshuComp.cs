@@ -56,7 +56,7 @@ namespace UIDoggame
                 m_n71.m_n75.GetTransitionAt(0).Play(() =>
                 {
                     PlayPos01(true);
-                    Timers.inst.Remove(TimedOneSecond);
+                    Timers.inst.Remove(PopRandomHole);
                     win();
                 });
             });
@@ -71,7 +71,7 @@ namespace UIDoggame
                 m_n71.m_n75.GetTransitionAt(0).Play(() =>
                 {
                     PlayPos02(true);
-                    Timers.inst.Remove(TimedOneSecond);
+                    Timers.inst.Remove(PopRandomHole);
                     win();
                 });
             });
@@ -85,14 +85,14 @@ namespace UIDoggame
                 m_n71.m_n75.GetTransitionAt(0).Play(() =>
                 {
                     PlayPos03(true);
-                    Timers.inst.Remove(TimedOneSecond);
+                    Timers.inst.Remove(PopRandomHole);
                     win();
                 });
             });
 
 
             // Pops a random hole every 1.5 seconds until a hit removes the timer.
-            Timers.inst.Add(1.5f, 0, TimedOneSecond);
+            Timers.inst.Add(1.5f, 0, PopRandomHole);
 
             m_n89.onClick.Add(ShuangBeiLingQu);
             m_n90.onClick.Add(DanBeiLingQu);
@@ -140,7 +140,7 @@ namespace UIDoggame
         void win() {
             m_c1.selectedIndex = 1;
         }
-        public void TimedOneSecond(object param)
+        public void PopRandomHole(object param)
         {
 
             // The integer overload excludes the maximum, so this yields 1 to 98. The remainder
