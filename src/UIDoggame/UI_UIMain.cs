@@ -260,9 +260,9 @@ namespace UIDoggame
                     return;
                 }
 
-                UI_UILoginWechat UI_Wechat = UI_UILoginWechat.CreateInstance();
-                UI_Wechat.Init();
-                UI_Wechat.ShowUI();
+                UI_UILoginWechat loginDialog = UI_UILoginWechat.CreateInstance();
+                loginDialog.Init();
+                loginDialog.ShowUI();
             });
 
             m_n9.onClick.Add(() =>
@@ -274,9 +274,9 @@ namespace UIDoggame
                     requestData("api/money/requestmoneypage", Newtonsoft.Json.JsonConvert.SerializeObject(data), OnGetMoneyPageURL);
                 }
                 else {
-                    UI_UILoginWechat UI_Wechat = UI_UILoginWechat.CreateInstance();
-                    UI_Wechat.Init();
-                    UI_Wechat.ShowUI();
+                    UI_UILoginWechat loginDialog = UI_UILoginWechat.CreateInstance();
+                    loginDialog.Init();
+                    loginDialog.ShowUI();
                 }
             });
 
@@ -430,7 +430,7 @@ namespace UIDoggame
                    m_n14.enabled = true;
                    touchable = true;
                });
-                AfterShuiHu(new System.Action(() =>
+                AfterShuiHu(() =>
                 {
                     waitSequence.Kill();
                     m_c2.selectedIndex = 4;
@@ -483,7 +483,7 @@ namespace UIDoggame
                           _inst.m_n86.visible = false;
                       });
                    });
-                }));
+                });
             });
         }
 
@@ -567,9 +567,9 @@ namespace UIDoggame
 
         private void OnNewStartGame(Newtonsoft.Json.Linq.JObject data)
         {
-            string str = data.Value<string>("passport");
+            string passport = data.Value<string>("passport");
             AppConfig.Log("new passport received");
-            Prefs.Passport = str;
+            Prefs.Passport = passport;
             UpdateSessionKey();
         }
 
@@ -588,22 +588,22 @@ namespace UIDoggame
         private void OnGetSessionKey(Newtonsoft.Json.Linq.JObject obj)
         {
             AppConfig.Log("OnGetSessionKey");
-            string str = obj.Value<string>("sessionkey");
-            Prefs.sessionkey = str;
+            string sessionKey = obj.Value<string>("sessionkey");
+            Prefs.sessionkey = sessionKey;
 
             System.Collections.Generic.Dictionary<string, object> data = new System.Collections.Generic.Dictionary<string, object>();
-            data.Add("sessionkey", str);
+            data.Add("sessionkey", sessionKey);
             requestData("apn/gameconfig", Newtonsoft.Json.JsonConvert.SerializeObject(data), OnGetGameConfig);
             willsave = Prefs.sessionkey;
         }
 
         private void OnVerifySessionKey(Newtonsoft.Json.Linq.JObject obj)
         {
-            string str = obj.Value<string>("sessionkey");
-            if (Prefs.sessionkey != str) {
-                willsave = str;
+            string sessionKey = obj.Value<string>("sessionkey");
+            if (Prefs.sessionkey != sessionKey) {
+                willsave = sessionKey;
                 System.Collections.Generic.Dictionary<string, object> data = new System.Collections.Generic.Dictionary<string, object>();
-                data.Add("sessionkey", str);
+                data.Add("sessionkey", sessionKey);
                 requestData("apn/gameconfig", Newtonsoft.Json.JsonConvert.SerializeObject(data), OnGetGameConfig);
             }
             else {
@@ -650,9 +650,9 @@ namespace UIDoggame
 
         private void Plant_plantGradeChange()
         {
-            WaterProperty OneWaterProperty = getWaterProperty(AppConfig.gamedata.plant.type, AppConfig.gamedata.plant.grade);
-            if (OneWaterProperty != null) {
-                m_n7.setPlantGradeReward(OneWaterProperty.rewardcoin, OneWaterProperty.rewardwater);
+            WaterProperty waterProperty = getWaterProperty(AppConfig.gamedata.plant.type, AppConfig.gamedata.plant.grade);
+            if (waterProperty != null) {
+                m_n7.setPlantGradeReward(waterProperty.rewardcoin, waterProperty.rewardwater);
                 if (currentCanpicked()) {
                     m_n17.visible = false;
                 }
@@ -692,8 +692,7 @@ namespace UIDoggame
 
         public T convertType<T>(System.Object obj)
         {
-            T gift = Newtonsoft.Json.JsonConvert.DeserializeObject<T>(Newtonsoft.Json.JsonConvert.SerializeObject(obj));
-            return gift;
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<T>(Newtonsoft.Json.JsonConvert.SerializeObject(obj));
         }
 
         private void StartGame()
@@ -773,8 +772,8 @@ namespace UIDoggame
             if (!PlayerPrefs.HasKey("Inited")) {
                 Prefs.Inited = "Inited";
                 Prefs.newPlayerGuideShowed = false;
-                Prefs.rabbitTime = (AppConfig.unixtime - 3600).ToString();
-                Prefs.onlineTime = (AppConfig.unixtime - 3600).ToString();
+                Prefs.rabbitTime = (AppConfig.unixtime - timeToWait).ToString();
+                Prefs.onlineTime = (AppConfig.unixtime - timeToWait).ToString();
                 AppConfig.rabbitTime = System.Int64.Parse(Prefs.rabbitTime);
                 AppConfig.onlineTime = System.Int64.Parse(Prefs.onlineTime);
 
@@ -789,16 +788,16 @@ namespace UIDoggame
                 Prefs.fanfanLeTimes = AppConfig.fanfanLeTimes;
                 Prefs.friendEveryDayTimes = AppConfig.friendEveryDayTimes;
 
-                AddKettle(60, new System.Action(() =>
+                AddKettle(60, () =>
                 {
-                    m_n1.m_n12.SavePool(50, new System.Action(() =>
+                    m_n1.m_n12.SavePool(50, () =>
                     {
-                        m_n1.m_n12.InitSpeed(new System.Action(() =>
+                        m_n1.m_n12.InitSpeed(() =>
                         {
                             needPlant02();
-                        }));
-                    }));
-                }));
+                        });
+                    });
+                });
             }
             else {
                 AppConfig.rabbitTime = System.Int64.Parse(Prefs.rabbitTime);
@@ -866,10 +865,10 @@ namespace UIDoggame
 
         public void updateNeedWaterProgress()
         {
-            WaterProperty OneWaterProperty = getWaterProperty(AppConfig.gamedata.plant.type, AppConfig.gamedata.plant.grade);
+            WaterProperty waterProperty = getWaterProperty(AppConfig.gamedata.plant.type, AppConfig.gamedata.plant.grade);
 
-            if (OneWaterProperty != null) {
-                m_n17.updateWithProgressNeedWater(OneWaterProperty.needwater, Prefs.kettlechangedToPlant);
+            if (waterProperty != null) {
+                m_n17.updateWithProgressNeedWater(waterProperty.needwater, Prefs.kettlechangedToPlant);
             }
         }
 
@@ -893,10 +892,10 @@ namespace UIDoggame
                 m_n94.m_n96.text = string.Format("{0}/30", Prefs.clickCoin.ToString("0.0"));
                 touchable = false;
 
-                UI_publicPopComp UI_PublicPopComp = UI_publicPopComp.CreateInstance();
-                UI_PublicPopComp.showGet(1, string.Format("+{0}", 30), delegate()
+                UI_publicPopComp popup = UI_publicPopComp.CreateInstance();
+                popup.showGet(1, string.Format("+{0}", 30), delegate()
                {
-                   UI_PublicPopComp.m_c1.selectedIndex = 2;
+                   popup.m_c1.selectedIndex = 2;
                    AddCoin(30, delegate()
                   {
                       touchable = true;
@@ -907,10 +906,10 @@ namespace UIDoggame
                       UI_noticePopComp.CreateInstance().showContent("恭喜获得30金币！");
                       Prefs.clickCoinShowed = false;
                   });
-                   UI_PublicPopComp.RemoveUI();
+                   popup.RemoveUI();
                }, delegate()
                {
-                   UI_PublicPopComp.m_c1.selectedIndex = 2;
+                   popup.m_c1.selectedIndex = 2;
                    AddCoin(60, delegate()
                   {
                       touchable = true;
@@ -921,9 +920,9 @@ namespace UIDoggame
                       UI_noticePopComp.CreateInstance().showContent("恭喜获得60金币！");
                       Prefs.clickCoinShowed = false;
                   });
-                   UI_PublicPopComp.RemoveUI();
+                   popup.RemoveUI();
                });
-                UI_PublicPopComp.m_c1.selectedIndex = 2;
+                popup.m_c1.selectedIndex = 2;
             }
             else {
                 m_n94.m_n96.text = string.Format("{0}金币/30金币", Prefs.clickCoin.ToString("0.0"));
@@ -1032,11 +1031,9 @@ namespace UIDoggame
 
         public void updateUnixTime(System.Action<string> callback)
         {
-            string unixtime = string.Empty;
             requestData("apn/getunixtime", string.Empty, delegate(Newtonsoft.Json.Linq.JObject obj)
             {
-                unixtime = obj.Value<string>("unixtime");
-                callback(unixtime);
+                callback(obj.Value<string>("unixtime"));
             });
         }
 
@@ -1059,8 +1056,7 @@ namespace UIDoggame
         {
             requestData("apn/getwaterproperty", string.Empty, delegate(Newtonsoft.Json.Linq.JObject obj)
             {
-                WaterPropertyCallback result = _inst.convertType<WaterPropertyCallback>(obj);
-                callback(result);
+                callback(_inst.convertType<WaterPropertyCallback>(obj));
             });
         }
 
@@ -1068,8 +1064,7 @@ namespace UIDoggame
         {
             requestData("apn/getvipproperty", string.Empty, delegate(Newtonsoft.Json.Linq.JObject obj)
             {
-                VipPropertyCallback result = _inst.convertType<VipPropertyCallback>(obj);
-                callback(result);
+                callback(_inst.convertType<VipPropertyCallback>(obj));
             });
         }
 
@@ -1077,8 +1072,7 @@ namespace UIDoggame
         {
             requestData("apn/geteverydayproperty", string.Empty, delegate(Newtonsoft.Json.Linq.JObject obj)
             {
-                EveryDayPropertyCallback result = _inst.convertType<EveryDayPropertyCallback>(obj);
-                callback(result);
+                callback(_inst.convertType<EveryDayPropertyCallback>(obj));
             });
         }
 

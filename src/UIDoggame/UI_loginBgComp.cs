@@ -34,26 +34,24 @@ namespace UIDoggame
             {
                 if (AppConfig.gamedata.player.sprite < 20)
                 {
-                    int num = Math.Abs((int) (20 - AppConfig.gamedata.player.sprite));
-                    if (num >= 5)
+                    int spriteGain = Math.Abs(20 - AppConfig.gamedata.player.sprite);
+                    if (spriteGain >= 5)
                     {
-                        num = 5;
+                        spriteGain = 5;
                     }
-                    Dictionary<string, object> dictionary = new Dictionary<string, object>();
-                    dictionary.Add("sessionkey", Prefs.sessionkey);
-                    dictionary.Add("spritechanged", $"+{num}");
-                    base.requestData("api/savesprite", JsonConvert.SerializeObject(dictionary), delegate (JObject obj) {
+                    Dictionary<string, object> data = new Dictionary<string, object>();
+                    data.Add("sessionkey", Prefs.sessionkey);
+                    data.Add("spritechanged", $"+{spriteGain}");
+                    base.requestData("api/savesprite", JsonConvert.SerializeObject(data), delegate (JObject obj) {
                         SpriteChange change = UI_UIMain._inst.convertType<SpriteChange>(obj);
                         AppConfig.gamedata.player.sprite = change.sprite;
-                        UI_noticePopComp comp = UI_noticePopComp.CreateInstance();
-                        comp.showContent($"恭喜获得{change.spritechanged}体力!");
+                        UI_noticePopComp.CreateInstance().showContent($"恭喜获得{change.spritechanged}体力!");
                         UI_UIMain._inst.BackToMain();
                     });
                 }
                 else
                 {
-                    UI_noticePopComp comp2 = UI_noticePopComp.CreateInstance();
-                    comp2.showContent($"当前{AppConfig.gamedata.player.sprite}体力已达上限!");
+                    UI_noticePopComp.CreateInstance().showContent($"当前{AppConfig.gamedata.player.sprite}体力已达上限!");
                 }
             });
             this.m_n1.m_n5.onClick.Add(() =>
