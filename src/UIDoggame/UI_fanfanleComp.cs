@@ -16,7 +16,7 @@ namespace UIDoggame
 	{
 		public class cardinfoList
 		{
-			public List<UI_fanfanleComp.cardinfo> content;
+			public List<cardinfo> content;
 			public int type;
 		}
 
@@ -26,7 +26,7 @@ namespace UIDoggame
 			public int index;
 		}
 
-		private UI_fanfanleComp.cardinfoList mcardinfoList;
+		private cardinfoList mcardinfoList;
 		private int willgetCoin;
 		private int cardOpened;
 		public Controller m_c1;
@@ -88,25 +88,23 @@ namespace UIDoggame
 				this.m_n84.visible = false;
 				// Every list child is assumed to be a UI_fanfancardComp, so the cast throws if the
 				// list holds anything else.
-				foreach (GObject current in this.m_n93.GetChildren())
+				foreach (GObject child in this.m_n93.GetChildren())
 				{
-					UI_fanfancardComp uI_fanfancardComp = (UI_fanfancardComp)current;
-					uI_fanfancardComp.m_c1.selectedIndex = 0;
-					uI_fanfancardComp.m_c2.selectedIndex = 0;
+					UI_fanfancardComp card = (UI_fanfancardComp)child;
+					card.m_c1.selectedIndex = 0;
+					card.m_c2.selectedIndex = 0;
 				}
-				this.getcardlistinfo(new Action<UI_fanfanleComp.cardinfoList>(this.UpdateCardinfoList));
+				this.getcardlistinfo(this.UpdateCardinfoList);
 			}
 		}
 
-		public void getcardlistinfo(Action<UI_fanfanleComp.cardinfoList> callback)
+		public void getcardlistinfo(Action<cardinfoList> callback)
 		{
-			Dictionary<string, object> dictionary = new Dictionary<string, object>();
-			dictionary.Add("sessionkey", Prefs.sessionkey);
-			string param = JsonConvert.SerializeObject(dictionary);
-			base.requestData("api/user/card", param, delegate(JObject obj)
+			Dictionary<string, object> data = new Dictionary<string, object>();
+			data.Add("sessionkey", Prefs.sessionkey);
+			base.requestData("api/user/card", JsonConvert.SerializeObject(data), delegate(JObject obj)
 			{
-				UI_fanfanleComp.cardinfoList obj2 = UI_UIMain._inst.convertType<UI_fanfanleComp.cardinfoList>(obj);
-				callback(obj2);
+				callback(UI_UIMain._inst.convertType<cardinfoList>(obj));
 			});
 		}
 
@@ -115,8 +113,8 @@ namespace UIDoggame
 		/// </summary>
 		private void RenderListItem(int index, GObject obj)
 		{
-			UI_fanfancardComp uI_fanfancardComp = (UI_fanfancardComp)obj;
-			uI_fanfancardComp.m_c1.selectedIndex = 1;
+			UI_fanfancardComp card = (UI_fanfancardComp)obj;
+			card.m_c1.selectedIndex = 1;
 		}
 
 		private void onClickItem(EventContext context)
@@ -125,16 +123,16 @@ namespace UIDoggame
 			// the server entries that follow the six already used.
 			if (this.cardOpened == 6)
 			{
-				foreach (GObject current in this.m_n93.GetChildren())
+				foreach (GObject child in this.m_n93.GetChildren())
 				{
-					UI_fanfancardComp uI_fanfancardComp = (UI_fanfancardComp)current;
-					if (uI_fanfancardComp.m_c1.selectedIndex != 0)
+					UI_fanfancardComp card = (UI_fanfancardComp)child;
+					if (card.m_c1.selectedIndex != 0)
 					{
 						soundController.instance.PlayingSound("Tap");
-						uI_fanfancardComp.m_c1.selectedIndex = 0;
+						card.m_c1.selectedIndex = 0;
 						// content must hold at least 12 entries, one per list item, or this
 						// indexer throws once cardOpened passes the list length.
-						uI_fanfancardComp.setCoin(this.mcardinfoList.content[this.cardOpened].coin);
+						card.setCoin(this.mcardinfoList.content[this.cardOpened].coin);
 						this.cardOpened++;
 					}
 				}
@@ -162,32 +160,32 @@ namespace UIDoggame
 			}
 			else
 			{
-				UI_fanfancardComp uI_fanfancardComp2 = (UI_fanfancardComp)context.data;
+				UI_fanfancardComp clickedCard = (UI_fanfancardComp)context.data;
 				// The clicked card ignores further taps for half a second to damp double-taps.
-				uI_fanfancardComp2.touchable = false;
+				clickedCard.touchable = false;
 				Timers.inst.Add(0.5f, 1, delegate(object obj)
 				{
-					uI_fanfancardComp2.touchable = true;
+					clickedCard.touchable = true;
 				});
-				if (uI_fanfancardComp2.m_c2.selectedIndex != 1)
+				if (clickedCard.m_c2.selectedIndex != 1)
 				{
-					if (uI_fanfancardComp2.m_c1.selectedIndex != 0)
+					if (clickedCard.m_c1.selectedIndex != 0)
 					{
 						soundController.instance.PlayingSound("Tap");
 						// Only a card being turned takes the next server entry; an open card keeps
 						// its value.
-						uI_fanfancardComp2.setCoin(this.mcardinfoList.content[this.cardOpened].coin);
-						uI_fanfancardComp2.m_c1.selectedIndex = 0;
+						clickedCard.setCoin(this.mcardinfoList.content[this.cardOpened].coin);
+						clickedCard.m_c1.selectedIndex = 0;
 						this.cardOpened++;
 						this.m_n96.text = string.Format("能翻{0}次", 6 - this.cardOpened);
 						// A zero-coin card never pairs. A match credits the coin value once per
 						// pair, not once per card. For example, two 50-coin cards add 50.
-						if (uI_fanfancardComp2._coin != 0)
+						if (clickedCard._coin != 0)
 						{
-							if (this.returnSameCoinCard(uI_fanfancardComp2) != null)
+							if (this.returnSameCoinCard(clickedCard) != null)
 							{
-								uI_fanfancardComp2.m_c2.selectedIndex = 1;
-								this.willgetCoin += uI_fanfancardComp2._coin;
+								clickedCard.m_c2.selectedIndex = 1;
+								this.willgetCoin += clickedCard._coin;
 								this.m_n98.text = this.willgetCoin.ToString();
 								soundController.instance.PlayingSound("getcoin");
 							}
@@ -199,17 +197,17 @@ namespace UIDoggame
 
 		private void fanfanleGetCoinOneOrTwo()
 		{
-			UI_publicPopComp uIPublicPopComp = UI_publicPopComp.CreateInstance();
+			UI_publicPopComp popup = UI_publicPopComp.CreateInstance();
 			// The first callback pays the pending total. The second pays double: 30 pending pays
 			// 60. Either one uses up a daily play before the next round.
-			uIPublicPopComp.showGet(1, string.Format("+{0}", this.willgetCoin), delegate
+			popup.showGet(1, string.Format("+{0}", this.willgetCoin), delegate
 			{
 				UI_UIMain._inst.AddCoin(this.willgetCoin, delegate
 				{
 					soundController.instance.PlayingSound("getcoin");
 					Prefs.fanfanLeTimes--;
 					UI_noticePopComp.CreateInstance().showContent(string.Format("恭喜获得{0}金币！", this.willgetCoin));
-					uIPublicPopComp.RemoveUI();
+					popup.RemoveUI();
 					this.touchable = false;
 					this.m_n95.visible = false;
 					this.updateAGame();
@@ -221,13 +219,13 @@ namespace UIDoggame
 					soundController.instance.PlayingSound("getcoin");
 					Prefs.fanfanLeTimes--;
 					UI_noticePopComp.CreateInstance().showContent(string.Format("恭喜获得{0}金币！", this.willgetCoin * 2));
-					uIPublicPopComp.RemoveUI();
+					popup.RemoveUI();
 					this.touchable = false;
 					this.m_n95.visible = false;
 					this.updateAGame();
 				});
 			});
-			uIPublicPopComp.m_c1.selectedIndex = 2;
+			popup.m_c1.selectedIndex = 2;
 		}
 
 		/// <summary>
@@ -236,38 +234,38 @@ namespace UIDoggame
 		/// </summary>
 		public UI_fanfancardComp returnSameCoinCard(UI_fanfancardComp tempcard)
 		{
-			UI_fanfancardComp uI_fanfancardComp = null;
-			foreach (GObject current in this.m_n93.GetChildren())
+			UI_fanfancardComp sameCard = null;
+			foreach (GObject child in this.m_n93.GetChildren())
 			{
-				UI_fanfancardComp uI_fanfancardComp2 = (UI_fanfancardComp)current;
-				if (current != tempcard)
+				UI_fanfancardComp card = (UI_fanfancardComp)child;
+				if (child != tempcard)
 				{
-					if (uI_fanfancardComp2.m_c1.selectedIndex != 1)
+					if (card.m_c1.selectedIndex != 1)
 					{
-						if (uI_fanfancardComp2.m_c2.selectedIndex != 1)
+						if (card.m_c2.selectedIndex != 1)
 						{
-							if (uI_fanfancardComp2._coin == tempcard._coin)
+							if (card._coin == tempcard._coin)
 							{
-								uI_fanfancardComp2.m_c2.selectedIndex = 1;
-								uI_fanfancardComp = uI_fanfancardComp2;
+								card.m_c2.selectedIndex = 1;
+								sameCard = card;
 								break;
 							}
 						}
 					}
 				}
 			}
-			return uI_fanfancardComp;
+			return sameCard;
 		}
 
-		private void UpdateCardinfoList(UI_fanfanleComp.cardinfoList obj)
+		private void UpdateCardinfoList(cardinfoList obj)
 		{
 			this.mcardinfoList = obj;
-			this.m_n93.itemRenderer = new ListItemRenderer(this.RenderListItem);
+			this.m_n93.itemRenderer = this.RenderListItem;
 			// A fixed 12-card grid. The click handler is removed before it is added, so a repeated
 			// round does not register it twice.
 			this.m_n93.numItems = 12;
-			this.m_n93.onClickItem.Remove(new EventCallback1(this.onClickItem));
-			this.m_n93.onClickItem.Add(new EventCallback1(this.onClickItem));
+			this.m_n93.onClickItem.Remove(this.onClickItem);
+			this.m_n93.onClickItem.Add(this.onClickItem);
 			AppConfig.Log(JsonConvert.SerializeObject(obj));
 			this.m_n81.visible = true;
 			this.m_n82.visible = true;

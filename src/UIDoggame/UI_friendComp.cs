@@ -28,8 +28,8 @@ namespace UIDoggame
 		public class stealingvegetables
 		{
 			public int coin;
-			public UI_friendComp.friend friend;
-			public List<UI_friendComp.playround> playround;
+			public friend friend;
+			public List<playround> playround;
 		}
 		private bool isWormFlag;
 		public int mFriendRoundCount;
@@ -74,10 +74,10 @@ namespace UIDoggame
 				this.m_n80.m_c1.selectedIndex = 1;
 				this.m_n80.GetTransition("t0").Play(null);
 			}
-			this.getAStealingvegetablesInfo(new Action<UI_friendComp.stealingvegetables>(this.UpdateFriendInfo));
+			this.getAStealingvegetablesInfo(this.UpdateFriendInfo);
 		}
 
-		private void UpdateFriendInfo(UI_friendComp.stealingvegetables obj)
+		private void UpdateFriendInfo(stealingvegetables obj)
 		{
 			UI_UIMain._inst.Friend_playerCoinChange();
 			// Old listeners are cleared first because this screen is refilled for each friend.
@@ -208,30 +208,30 @@ namespace UIDoggame
 					DOTween.Sequence().AppendInterval(5f).AppendCallback(delegate
 					{
 						soundController.instance.PlayingSound("getReward");
-						UI_publicPopComp uIPublicPopComp = UI_publicPopComp.CreateInstance();
-						uIPublicPopComp.showGet(rewardtype, string.Format("+{0}", rewardnum), delegate
+						UI_publicPopComp popup = UI_publicPopComp.CreateInstance();
+						popup.showGet(rewardtype, string.Format("+{0}", rewardnum), delegate
 						{
 							this.addResByType(rewardtype, rewardnum, obj, delegate
 							{
-								uIPublicPopComp.RemoveUI();
+								popup.RemoveUI();
 							});
 						}, delegate
 						{
 							// The second choice pays double the drawn amount.
 							this.addResByType(rewardtype, rewardnum * 2, obj, delegate
 							{
-								uIPublicPopComp.RemoveUI();
+								popup.RemoveUI();
 							});
 						});
-						uIPublicPopComp.m_c1.selectedIndex = 2;
+						popup.m_c1.selectedIndex = 2;
 						this.m_n79.m_n26.enabled = true;
 						this.m_n79.m_n11.enabled = true;
-					}).Play<Sequence>();
+					}).Play();
 				}
 			});
 		}
 
-		private void addResByType(int type, int num, UI_friendComp.stealingvegetables obj, Action callback)
+		private void addResByType(int type, int num, stealingvegetables obj, Action callback)
 		{
 			if (type == 1)
 			{
@@ -295,15 +295,13 @@ namespace UIDoggame
 			});
 		}
 
-		public void getAStealingvegetablesInfo(Action<UI_friendComp.stealingvegetables> callback)
+		public void getAStealingvegetablesInfo(Action<stealingvegetables> callback)
 		{
-			Dictionary<string, object> dictionary = new Dictionary<string, object>();
-			dictionary.Add("sessionkey", Prefs.sessionkey);
-			string param = JsonConvert.SerializeObject(dictionary);
-			base.requestData("api/user/stealingvegetables", param, delegate(JObject obj)
+			Dictionary<string, object> data = new Dictionary<string, object>();
+			data.Add("sessionkey", Prefs.sessionkey);
+			base.requestData("api/user/stealingvegetables", JsonConvert.SerializeObject(data), delegate(JObject obj)
 			{
-				UI_friendComp.stealingvegetables obj2 = UI_UIMain._inst.convertType<UI_friendComp.stealingvegetables>(obj);
-				callback(obj2);
+				callback(UI_UIMain._inst.convertType<stealingvegetables>(obj));
 			});
 		}
 

@@ -153,7 +153,7 @@ namespace UIDoggame
                         // The countdown shows 00:00:02, 00:00:01, then 00:00:00: the pre-decrement
                         // gives 2, 1, 0 over the three one-second ticks.
                         var timeleft = 3;
-                        Timers.inst.Add(1f, 3, (obj2) =>
+                        Timers.inst.Add(1f, 3, (obj) =>
                         {
                             m_n100.setPlantRewardTime("即将收获", "收获可得", $"00:00:0{timeleft-=1}");
                         });
@@ -203,8 +203,7 @@ namespace UIDoggame
                         // The guide is marked as seen only after the coins have been added;
                         // leaving the game earlier means the tutorial will play again.
                         Prefs.newPlayerGuideShowed = true;
-                        var cion = UI_noticePopComp.CreateInstance();
-                        cion.showContent($"获得{newplayercoin}金币！");
+                        UI_noticePopComp.CreateInstance().showContent($"获得{newplayercoin}金币！");
                         this.m_n106.m_n108.m_n83.text = "告诉你个秘密，每次多收获一个可以得到加倍奖励~";
                         this.m_n106.onClick.Add(() => 
                         {

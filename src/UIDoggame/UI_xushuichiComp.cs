@@ -153,12 +153,12 @@ namespace UIDoggame
             Dictionary<string, object> reqparms = new Dictionary<string, object>();
             reqparms.Add("sessionkey", Prefs.sessionkey);
             requestData("api/readpool", JsonConvert.SerializeObject(reqparms), (JObject obj) => {
-                Pool tempobj = UI_UIMain._inst.convertType<Pool>(obj);
+                Pool pool = UI_UIMain._inst.convertType<Pool>(obj);
 
-                AppConfig.gamedata.pool.kettle = tempobj.kettle;
-                AppConfig.gamedata.pool.contain = tempobj.contain;
-                AppConfig.gamedata.pool.speed = tempobj.speed;
-                AppConfig.gamedata.pool.time = tempobj.time;
+                AppConfig.gamedata.pool.kettle = pool.kettle;
+                AppConfig.gamedata.pool.contain = pool.contain;
+                AppConfig.gamedata.pool.speed = pool.speed;
+                AppConfig.gamedata.pool.time = pool.time;
                 callback();
             });
         }
@@ -172,12 +172,12 @@ namespace UIDoggame
             reqparms.Add("sessionkey", Prefs.sessionkey);
             reqparms.Add("speed", 20);
             requestData("api/savepool", JsonConvert.SerializeObject(reqparms), (JObject obj) => {
-                Pool tempobj = UI_UIMain._inst.convertType<Pool>(obj);
+                Pool pool = UI_UIMain._inst.convertType<Pool>(obj);
 
-                AppConfig.gamedata.pool.kettle = tempobj.kettle;
-                AppConfig.gamedata.pool.contain = tempobj.contain;
-                AppConfig.gamedata.pool.speed = tempobj.speed;
-                AppConfig.gamedata.pool.time = tempobj.time;
+                AppConfig.gamedata.pool.kettle = pool.kettle;
+                AppConfig.gamedata.pool.contain = pool.contain;
+                AppConfig.gamedata.pool.speed = pool.speed;
+                AppConfig.gamedata.pool.time = pool.time;
                 callback();
             });
         }
@@ -192,12 +192,12 @@ namespace UIDoggame
             reqparms.Add("sessionkey", Prefs.sessionkey);
             reqparms.Add("speed", 40);
             requestData("api/savepool", JsonConvert.SerializeObject(reqparms), (JObject obj) => {
-                Pool tempobj = UI_UIMain._inst.convertType<Pool>(obj);
+                Pool pool = UI_UIMain._inst.convertType<Pool>(obj);
 
-                AppConfig.gamedata.pool.kettle = tempobj.kettle;
-                AppConfig.gamedata.pool.contain = tempobj.contain;
-                AppConfig.gamedata.pool.speed = tempobj.speed;
-                AppConfig.gamedata.pool.time = tempobj.time;
+                AppConfig.gamedata.pool.kettle = pool.kettle;
+                AppConfig.gamedata.pool.contain = pool.contain;
+                AppConfig.gamedata.pool.speed = pool.speed;
+                AppConfig.gamedata.pool.time = pool.time;
                 callback();
             });
         }
@@ -212,12 +212,12 @@ namespace UIDoggame
             reqparms.Add("sessionkey", Prefs.sessionkey);
             reqparms.Add("containchanged", string.Format("+{0}", value));
             requestData("api/savepool", JsonConvert.SerializeObject(reqparms), (JObject obj) => {
-                Pool tempobj = UI_UIMain._inst.convertType<Pool>(obj);
+                Pool pool = UI_UIMain._inst.convertType<Pool>(obj);
 
-                AppConfig.gamedata.pool.kettle = tempobj.kettle;
-                AppConfig.gamedata.pool.contain = tempobj.contain;
-                AppConfig.gamedata.pool.speed = tempobj.speed;
-                AppConfig.gamedata.pool.time = tempobj.time;
+                AppConfig.gamedata.pool.kettle = pool.kettle;
+                AppConfig.gamedata.pool.contain = pool.contain;
+                AppConfig.gamedata.pool.speed = pool.speed;
+                AppConfig.gamedata.pool.time = pool.time;
                 callback();
             });
         }
