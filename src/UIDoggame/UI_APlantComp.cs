@@ -27,8 +27,7 @@ namespace UIDoggame
                 // Pest state (c2 index 2) blocks harvesting and only shows a notice.
                 if(UI_UIMain._inst.m_c2.selectedIndex==2)
                 {
-                    UI_noticePopComp _noticePopComp = UI_noticePopComp.CreateInstance();
-                    _noticePopComp.showContent("水果上面有虫子，请先驱虫");
+                    UI_noticePopComp.CreateInstance().showContent("水果上面有虫子，请先驱虫");
                     
                     return;
                 }
@@ -42,8 +41,7 @@ namespace UIDoggame
                         HarvestPlant();
                     }
                     else{
-                        UI_noticePopComp _noticePopComp = UI_noticePopComp.CreateInstance();
-                        _noticePopComp.showContent("水果倒计时结束才成熟,现在还不能收获");
+                        UI_noticePopComp.CreateInstance().showContent("水果倒计时结束才成熟,现在还不能收获");
                     }
                 }
             });
@@ -56,9 +54,9 @@ namespace UIDoggame
             touchable = false;
             // Rewards are read before reStartPlant, because the restart may change the plant type
             // and grade.
-            WaterProperty OneWaterProperty = UI_UIMain._inst.getWaterProperty(AppConfig.gamedata.plant.type,AppConfig.gamedata.plant.grade);
-            int rewardcoin = OneWaterProperty.rewardcoin;
-            int rewardwater = OneWaterProperty.rewardwater;
+            WaterProperty waterProperty = UI_UIMain._inst.getWaterProperty(AppConfig.gamedata.plant.type,AppConfig.gamedata.plant.grade);
+            int rewardcoin = waterProperty.rewardcoin;
+            int rewardwater = waterProperty.rewardwater;
             // Nested callbacks keep the order restart, coins, water, effect, then popup and
             // unlock.
             UI_UIMain._inst.reStartPlant(() =>
@@ -73,9 +71,9 @@ namespace UIDoggame
                             touchable = true;
                             // The harvest count only goes up once the coin effect has finished.
                             Prefs.plantNum++;
-                            UI_publicPopComp a = UI_publicPopComp.CreateInstance();
-                            a.HideNYClose();
-                            a.showNYContent(string.Format("恭喜获得奖励:{0}金币，{1}水",OneWaterProperty.rewardcoin,OneWaterProperty.rewardwater), () =>
+                            UI_publicPopComp popup = UI_publicPopComp.CreateInstance();
+                            popup.HideNYClose();
+                            popup.showNYContent(string.Format("恭喜获得奖励:{0}金币，{1}水",waterProperty.rewardcoin,waterProperty.rewardwater), () =>
                             {
 
                             },()=>{

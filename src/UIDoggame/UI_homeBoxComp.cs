@@ -50,68 +50,67 @@ namespace UIDoggame
                 soundController.instance.PlayingSound("Tap");
                 if ((AppConfig.gamedata.player.sprite - 5) < 0)
                 {
-                    UI_noticePopComp comp = UI_noticePopComp.CreateInstance();
-                    comp.showContent("一次转轮需要至少5个体力");
+                    UI_noticePopComp.CreateInstance().showContent("一次转轮需要至少5个体力");
                 }
                 else
                 {
                     soundController.instance.PlayingSound("waitToReward");
                     this.m_n11.enabled = false;
-                    Dictionary<string, object> dictionary = new Dictionary<string, object>();
-                    dictionary.Add("sessionkey", Prefs.sessionkey);
-                    base.requestData("api/user/playround", JsonConvert.SerializeObject(dictionary), delegate (JObject obj) {
-                        string rewardString = string.Empty;
-                        string rewardString2 = string.Empty;
-                        int num = obj.Value<int>("reword");
+                    Dictionary<string, object> data = new Dictionary<string, object>();
+                    data.Add("sessionkey", Prefs.sessionkey);
+                    base.requestData("api/user/playround", JsonConvert.SerializeObject(data), delegate (JObject obj) {
+                        string rewardApi = string.Empty;
+                        string rewardKey = string.Empty;
+                        int reward = obj.Value<int>("reword");
                         int rewardtype = 0;
                         int rewardnum = 0;
-                        switch (num)
+                        switch (reward)
                         {
                             case 1:
                                 rewardtype = 0;
                                 rewardnum = 10;
-                                rewardString = "api/savepool";
-                                rewardString2 = "kettlechanged";
+                                rewardApi = "api/savepool";
+                                rewardKey = "kettlechanged";
                                 this.m_t0.Play();
                                 break;
 
                             case 2:
                                 rewardtype = 0;
                                 rewardnum = 20;
-                                rewardString = "api/savepool";
-                                rewardString2 = "kettlechanged";
+                                rewardApi = "api/savepool";
+                                rewardKey = "kettlechanged";
                                 this.m_t1.Play();
                                 break;
 
                             case 3:
                                 rewardtype = 0;
                                 rewardnum = 30;
-                                rewardString = "api/savepool";
-                                rewardString2 = "kettlechanged";
+                                rewardApi = "api/savepool";
+                                rewardKey = "kettlechanged";
                                 this.m_t2.Play();
                                 break;
 
                             case 4:
                                 rewardtype = 1;
                                 rewardnum = 12;
-                                rewardString = "api/savecoin";
-                                rewardString2 = "coinchanged";
+                                rewardApi = "api/savecoin";
+                                rewardKey = "coinchanged";
                                 this.m_t3.Play();
                                 break;
 
                             case 5:
                                 rewardtype = 1;
                                 rewardnum = 60;
-                                rewardString = "api/savecoin";
-                                rewardString2 = "coinchanged";
+                                rewardApi = "api/savecoin";
+                                rewardKey = "coinchanged";
                                 this.m_t4.Play();
                                 break;
 
                             case 6:
                                 rewardtype = 1;
                                 rewardnum = 120;
-                                rewardString = "api/savecoin";
-                                rewardString2 = "coinchanged";
+                                rewardApi = "api/savecoin";
+                                rewardKey = "coinchanged";
                                 this.m_t5.Play();
                                 break;
                         }
@@ -119,60 +118,58 @@ namespace UIDoggame
                         this.m_n26.enabled = false;
                         DOTween.Sequence().AppendInterval(5f).AppendCallback(() => {
                             soundController.instance.PlayingSound("getReward");
-                            UI_publicPopComp comp2 = UI_publicPopComp.CreateInstance();
-                            comp2.showGet(rewardtype, $"+{rewardnum}", delegate {
-                                this.requestServerToCheckSprite(rewardtype, rewardnum, rewardString, rewardString2, comp2);
+                            UI_publicPopComp popup = UI_publicPopComp.CreateInstance();
+                            popup.showGet(rewardtype, $"+{rewardnum}", delegate {
+                                this.requestServerToCheckSprite(rewardtype, rewardnum, rewardApi, rewardKey, popup);
                             }, delegate {
-                                this.requestServerToCheckSprite(rewardtype, rewardnum * 2, rewardString, rewardString2, comp2);
+                                this.requestServerToCheckSprite(rewardtype, rewardnum * 2, rewardApi, rewardKey, popup);
                             });
-                            comp2.m_c1.selectedIndex = 2;
+                            popup.m_c1.selectedIndex = 2;
                             this.m_n11.enabled = true;
                             this.m_n26.enabled = true;
                         })
-                        .Play<Sequence>();
+                        .Play();
                     });
                 }
             });
         }
 
-        private void requestServerToCheckSprite(int rewardtype, int rewardnum, string rewardString, string rewardString2, UI_publicPopComp comp)
+        private void requestServerToCheckSprite(int rewardtype, int rewardnum, string rewardApi, string rewardKey, UI_publicPopComp popup)
         {
-            Dictionary<string, object> dictionary = new Dictionary<string, object>();
-            dictionary.Add("sessionkey", Prefs.sessionkey);
-            dictionary.Add("spritechanged", "-5");
-            base.requestData("api/savesprite", JsonConvert.SerializeObject(dictionary), delegate (JObject tiliobj) {
-                SpriteChange change = UI_UIMain._inst.convertType<SpriteChange>(tiliobj);
-                AppConfig.gamedata.player.sprite = change.sprite;
-                this.requestServerToRewards(rewardtype, rewardnum, rewardString, rewardString2, comp);
+            Dictionary<string, object> data = new Dictionary<string, object>();
+            data.Add("sessionkey", Prefs.sessionkey);
+            data.Add("spritechanged", "-5");
+            base.requestData("api/savesprite", JsonConvert.SerializeObject(data), delegate (JObject tiliobj) {
+                SpriteChange spriteChange = UI_UIMain._inst.convertType<SpriteChange>(tiliobj);
+                AppConfig.gamedata.player.sprite = spriteChange.sprite;
+                this.requestServerToRewards(rewardtype, rewardnum, rewardApi, rewardKey, popup);
             });
         }
 
-        private void requestServerToRewards(int rewardtype, int rewardnum, string rewardString, string rewardString2, UI_publicPopComp comp)
+        private void requestServerToRewards(int rewardtype, int rewardnum, string rewardApi, string rewardKey, UI_publicPopComp popup)
         {
-            Dictionary<string, object> dictionary = new Dictionary<string, object>();
-            dictionary.Add("sessionkey", Prefs.sessionkey);
-            dictionary.Add(rewardString2, $"+{rewardnum}");
-            base.requestData(rewardString, JsonConvert.SerializeObject(dictionary), delegate (JObject oneobj) {
+            Dictionary<string, object> data = new Dictionary<string, object>();
+            data.Add("sessionkey", Prefs.sessionkey);
+            data.Add(rewardKey, $"+{rewardnum}");
+            base.requestData(rewardApi, JsonConvert.SerializeObject(data), delegate (JObject obj) {
                 if (rewardtype == 0)
                 {
-                    Pool pool = UI_UIMain._inst.convertType<Pool>(oneobj);
+                    Pool pool = UI_UIMain._inst.convertType<Pool>(obj);
                     AppConfig.gamedata.pool.kettle = pool.kettle;
                     AppConfig.gamedata.pool.contain = pool.contain;
                     AppConfig.gamedata.pool.speed = pool.speed;
                     AppConfig.gamedata.pool.time = pool.time;
-                    UI_noticePopComp comp2 = UI_noticePopComp.CreateInstance();
-                    comp2.showContent($"恭喜获得{rewardnum}水!");
+                    UI_noticePopComp.CreateInstance().showContent($"恭喜获得{rewardnum}水!");
                     soundController.instance.PlayingSound("getwater");
                 }
                 else if (rewardtype == 1)
                 {
-                    CoinChange change2 = UI_UIMain._inst.convertType<CoinChange>(oneobj);
-                    AppConfig.gamedata.player.coin = change2.coin;
-                    UI_noticePopComp comp3 = UI_noticePopComp.CreateInstance();
-                    comp3.showContent($"恭喜获得{change2.coinchanged}金币!");
+                    CoinChange coinChange = UI_UIMain._inst.convertType<CoinChange>(obj);
+                    AppConfig.gamedata.player.coin = coinChange.coin;
+                    UI_noticePopComp.CreateInstance().showContent($"恭喜获得{coinChange.coinchanged}金币!");
                     soundController.instance.PlayingSound("getcoin");
                 }
-                comp.RemoveUI();
+                popup.RemoveUI();
             });
         }
 
@@ -201,10 +198,10 @@ namespace UIDoggame
             this.m_n35 = (UI_LightComp) base.GetChildAt(13);
             this.m_n36 = (UI_LightComp2) base.GetChildAt(14);
             this.m_n37 = (UI_LightComp) base.GetChildAt(15);
-            this.m_n38 = (UI_LightComp2) base.GetChildAt(0x10);
-            this.m_n39 = (UI_LightComp) base.GetChildAt(0x11);
-            this.m_n40 = (UI_LightComp2) base.GetChildAt(0x12);
-            this.m_n12 = (GGroup) base.GetChildAt(0x13);
+            this.m_n38 = (UI_LightComp2) base.GetChildAt(16);
+            this.m_n39 = (UI_LightComp) base.GetChildAt(17);
+            this.m_n40 = (UI_LightComp2) base.GetChildAt(18);
+            this.m_n12 = (GGroup) base.GetChildAt(19);
             this.m_t0 = base.GetTransitionAt(0);
             this.m_t1 = base.GetTransitionAt(1);
             this.m_t2 = base.GetTransitionAt(2);

@@ -31,8 +31,7 @@ namespace UIDoggame
                     this.m_n89.text = $"收集{AppConfig.vipPropertyList[this.getVipLevel()].plantneed}颗菜可以升级";
                     Prefs.VipGetLastTime = AppConfig.unixtime.ToString();
                     soundController.instance.PlayingSound("getcoin");
-                    UI_noticePopComp comp = UI_noticePopComp.CreateInstance();
-                    comp.showContent($"恭喜您,成功领取{AppConfig.vipPropertyList[this.getVipLevel()].vipeveryday}金币");
+                    UI_noticePopComp.CreateInstance().showContent($"恭喜您,成功领取{AppConfig.vipPropertyList[this.getVipLevel()].vipeveryday}金币");
                     this.updateUI();
                 });
             });
@@ -44,8 +43,7 @@ namespace UIDoggame
                         this.m_n89.text = $"收集{AppConfig.vipPropertyList[this.getVipLevel()].plantneed}颗菜可以升级";
                         Prefs.VipGetLastTime = AppConfig.unixtime.ToString();
                         soundController.instance.PlayingSound("getcoin");
-                        UI_noticePopComp comp = UI_noticePopComp.CreateInstance();
-                        comp.showContent($"恭喜您,成功领取{AppConfig.vipPropertyList[this.getVipLevel()].vipeveryday * 2}金币");
+                        UI_noticePopComp.CreateInstance().showContent($"恭喜您,成功领取{AppConfig.vipPropertyList[this.getVipLevel()].vipeveryday * 2}金币");
                         this.updateUI();
                     });
                 });
@@ -85,60 +83,60 @@ namespace UIDoggame
         {
             if (Prefs.VipGetLastTime == string.Empty)
             {
-                Prefs.VipGetLastTime = (AppConfig.unixtime - 0x15180L).ToString();
+                Prefs.VipGetLastTime = (AppConfig.unixtime - 86400L).ToString();
                 return true;
             }
-            bool flag = false;
-            DateTime time = UnixTimeUtil.UnixTimeToDateTime((int) AppConfig.unixtime);
-            int days = (time - UnixTimeUtil.UnixTimeToDateTime(int.Parse(Prefs.VipGetLastTime))).Days;
+            bool isNewDay = false;
+            DateTime now = UnixTimeUtil.UnixTimeToDateTime((int) AppConfig.unixtime);
+            int days = (now - UnixTimeUtil.UnixTimeToDateTime(int.Parse(Prefs.VipGetLastTime))).Days;
             if (days >= 1)
             {
-                flag = true;
+                isNewDay = true;
             }
-            return flag;
+            return isNewDay;
         }
 
         public int getVipLevel()
         {
-            int num = 0;
+            int level = 0;
             int plantNum = Prefs.plantNum;
             if (plantNum < 5)
             {
-                num = 0;
+                level = 0;
             }
             else if (plantNum < 10)
             {
-                num = 1;
+                level = 1;
             }
-            else if (plantNum < 0x10)
+            else if (plantNum < 16)
             {
-                num = 2;
+                level = 2;
             }
-            else if (plantNum < 0x16)
+            else if (plantNum < 22)
             {
-                num = 3;
+                level = 3;
             }
-            else if (plantNum < 0x1d)
+            else if (plantNum < 29)
             {
-                num = 4;
+                level = 4;
             }
-            else if (plantNum < 0x24)
+            else if (plantNum < 36)
             {
-                num = 5;
+                level = 5;
             }
-            else if (plantNum < 0x2c)
+            else if (plantNum < 44)
             {
-                num = 6;
+                level = 6;
             }
-            else if (plantNum < 0x34)
+            else if (plantNum < 52)
             {
-                num = 7;
+                level = 7;
             }
             else
             {
-                num = 7;
+                level = 7;
             }
-            return num;
+            return level;
         }
 
         public static UI_huiyuanComp CreateInstance()

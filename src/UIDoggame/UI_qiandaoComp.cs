@@ -74,12 +74,12 @@ namespace UIDoggame
                 if (biggestday == 0)
                 {
                     //如果最大的一天为0,则解锁第一天
-                    UI_CardComp temp = (UI_CardComp)m_n69.GetChildren()[0];
-                    temp.m_c1.selectedIndex = 0;
+                    UI_CardComp firstCard = (UI_CardComp)m_n69.GetChildren()[0];
+                    firstCard.m_c1.selectedIndex = 0;
                     for (int i = 1; i <= 6; i++)
                     {
-                        UI_CardComp temp1 = (UI_CardComp)m_n69.GetChildren()[i];
-                        temp1.m_c1.selectedIndex = 2;
+                        UI_CardComp card = (UI_CardComp)m_n69.GetChildren()[i];
+                        card.m_c1.selectedIndex = 2;
                     }
                 }
                 else
@@ -91,8 +91,8 @@ namespace UIDoggame
                     {
                         if (i > biggestday)
                         {
-                            UI_CardComp temp = (UI_CardComp)m_n69.GetChildren()[i];
-                            temp.m_c1.selectedIndex = 2;
+                            UI_CardComp card = (UI_CardComp)m_n69.GetChildren()[i];
+                            card.m_c1.selectedIndex = 2;
                         }
                     }
                 }
@@ -102,50 +102,48 @@ namespace UIDoggame
                 for (var i = 0; i < 7; i++)
                     if (!UI_UIMain._inst.daylabellist[i].ischecked)
                     {
-                        UI_CardComp temp = (UI_CardComp)m_n69.GetChildren()[i];
-                        temp.m_c1.selectedIndex = 2;
+                        UI_CardComp card = (UI_CardComp)m_n69.GetChildren()[i];
+                        card.m_c1.selectedIndex = 2;
                     }
         }
         private void onClickItem(EventContext context) {
-            int index = int.Parse(m_n69.GetChildIndex((GObject)context.data).ToString());
-            UI_CardComp temp = (UI_CardComp)context.data;
+            int index = m_n69.GetChildIndex((GObject)context.data);
+            UI_CardComp card = (UI_CardComp)context.data;
             // Only an open cell (state 0) can be claimed.
-            if (temp.m_c1.selectedIndex==0)
+            if (card.m_c1.selectedIndex==0)
             {
                 soundController.instance.PlayingSound("Tap");
-                UI_publicPopComp temp1 = UI_publicPopComp.CreateInstance();
-                temp1.showGet(1, $"+{temp._coin}", () =>
+                UI_publicPopComp popup = UI_publicPopComp.CreateInstance();
+                popup.showGet(1, $"+{card._coin}", () =>
                 {
-                    UI_UIMain._inst.AddCoin(temp._coin, () => 
+                    UI_UIMain._inst.AddCoin(card._coin, () => 
                     {
-                        temp.m_c1.selectedIndex = 1;
+                        card.m_c1.selectedIndex = 1;
                         // The claim is saved only after the coins are added; the last check-in
                         // time is saved with it for the next day's test.
                         UI_UIMain._inst.daylabellist[index].ischecked = true;
                         Prefs.QianDaoInfo = JsonConvert.SerializeObject(UI_UIMain._inst.daylabellist);
                         Prefs.QianDaoLastTime = AppConfig.unixtime.ToString();
                         soundController.instance.PlayingSound("getcoin");
-                        var coin = UI_noticePopComp.CreateInstance();
-                        coin.showContent($"恭喜获得{temp._coin}金币");
-                        temp1.RemoveUI();
+                        UI_noticePopComp.CreateInstance().showContent($"恭喜获得{card._coin}金币");
+                        popup.RemoveUI();
                     });
                 }, () =>
                 {
                     // The ad path pays double the day's coins and saves the same state as the
                     // plain claim.
-                    UI_UIMain._inst.AddCoin(temp._coin*2, () =>
+                    UI_UIMain._inst.AddCoin(card._coin*2, () =>
                     {
-                        temp.m_c1.selectedIndex = 1;
+                        card.m_c1.selectedIndex = 1;
                         UI_UIMain._inst.daylabellist[index].ischecked = true;
                         Prefs.QianDaoInfo = JsonConvert.SerializeObject(UI_UIMain._inst.daylabellist);
                         Prefs.QianDaoLastTime = AppConfig.unixtime.ToString();
                         soundController.instance.PlayingSound("getcoin");
-                        var coin = UI_noticePopComp.CreateInstance();
-                        coin.showContent($"恭喜获得{temp._coin*2}金币");
-                        temp1.RemoveUI();
+                        UI_noticePopComp.CreateInstance().showContent($"恭喜获得{card._coin*2}金币");
+                        popup.RemoveUI();
                     });
                 });
-                temp1.m_c1.selectedIndex = 2;
+                popup.m_c1.selectedIndex = 2;
             }
         }
 

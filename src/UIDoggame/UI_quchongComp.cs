@@ -52,8 +52,7 @@ namespace UIDoggame
                         Prefs.bugShowed = true;
                         UI_UIMain._inst.m_c2.selectedIndex = 5;
                         soundController.instance.PlayingSound("getcoin");
-                        var temp1 = UI_noticePopComp.CreateInstance();
-                        temp1.showContent("驱虫成功获得30金币！");
+                        UI_noticePopComp.CreateInstance().showContent("驱虫成功获得30金币！");
                     });
                 });
             });

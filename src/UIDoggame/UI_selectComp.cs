@@ -143,17 +143,16 @@ namespace UIDoggame
             {
                 spriteChange = 5;
             }
-            Dictionary<string, object> temp = new Dictionary<string, object>();
-            temp.Add("sessionkey",Prefs.sessionkey );
-            temp.Add("spritechanged", $"+{spriteChange}");
+            Dictionary<string, object> data = new Dictionary<string, object>();
+            data.Add("sessionkey",Prefs.sessionkey );
+            data.Add("spritechanged", $"+{spriteChange}");
             // The callback runs only when the server replies, and the stamina shown comes from the
             // server's answer.
-            requestData("api/savesprite", JsonConvert.SerializeObject(temp), (JObject obj) => 
+            requestData("api/savesprite", JsonConvert.SerializeObject(data), (JObject obj) => 
             {
                 SpriteChange sprite = UI_UIMain._inst.convertType<SpriteChange>(obj);
                 AppConfig.gamedata.player.sprite = sprite.sprite;
-                UI_noticePopComp temp1 = UI_noticePopComp.CreateInstance();
-                temp1.showContent($"种植成功获得{sprite.spritechanged}体力!");
+                UI_noticePopComp.CreateInstance().showContent($"种植成功获得{sprite.spritechanged}体力!");
                 callback();
             });
 
