@@ -18,9 +18,9 @@ namespace UIDoggame
         public void Init()
         {
             // Placeholder until setPlantRewardTime sets the real titles.
-            m_n24.text = "Loading".ToString();
-            m_n22.text = 0.ToString();
-            m_n26.text = 0.ToString();
+            m_n24.text = "Loading";
+            m_n22.text = "0";
+            m_n26.text = "0";
         }
 
         /// <summary>

@@ -48,7 +48,7 @@ namespace UIDoggame
             {
                 this.m_c1.selectedIndex = 4;
             }
-            this.m_n32.TweenValue((((float) currentwater) / ((float) needwater)) * 100f, 0.25f);
+            this.m_n32.TweenValue((((float) currentwater) / needwater) * 100f, 0.25f);
             this.m_n21.text = currentwater.ToString();
         }
 
@@ -74,7 +74,7 @@ namespace UIDoggame
             {
                 this.m_c1.selectedIndex = 4;
             }
-            this.m_n32.value = (((float) currentwater) / ((float) needwater)) * 100f;
+            this.m_n32.value = (((float) currentwater) / needwater) * 100f;
             this.m_n21.text = currentwater.ToString();
         }
 

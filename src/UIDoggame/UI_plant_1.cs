@@ -5,7 +5,7 @@ using UnityEngine;
 namespace UIDoggame
 {
 	/// <summary>
-	/// Binding for "plant_1". All five plant bindings share the same layout: controller m_c1 and
+	/// Binding for "plant_1". All six plant bindings share the same layout: controller m_c1 and
 	/// images n57 to n60.
 	/// </summary>
 	public class UI_plant_1 : GComponent
